@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class loadingScene : MonoBehaviour
+{
+
+    public string scene;
+
+    public virtual void Update()
+    {
+        // Loads only once the level's stream progress reaches 1, checked every frame.
+        if (Application.GetStreamProgressForLevel(scene) == 1) Application.LoadLevel(scene);
+    }
+
+    public loadingScene() { }
+}
