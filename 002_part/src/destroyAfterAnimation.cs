@@ -9,9 +9,9 @@ public class destroyAfterAnimation : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Main is not a Unity message, so the destroy callback is hooked only if something calls it.
+	/// Hooks the destroy callback at start.
 	/// </summary>
-	public void Main(){
+	public void Start(){
 		nachoAnim = GetComponent(typeof(tk2dSpriteAnimator)) as tk2dSpriteAnimator;
 		nachoAnim.AnimationCompleted = (animator, clip) => onAnimationComplete();
 	}

@@ -61,9 +61,9 @@ public class gameOverListener : MonoBehaviour
 
     public gameOverListener() { }
     /// <summary>
-    /// spriteAnim is assigned only here, and paquitoDeath needs it.
+    /// Runs at start, so spriteAnim is set before paquitoDeath needs it.
     /// </summary>
-    public virtual void Main()
+    public virtual void Start()
     {
         spriteAnim = (SpriteAnimator)GetComponent(typeof(SpriteAnimator));
         roll = (Roll)GetComponent(typeof(Roll));

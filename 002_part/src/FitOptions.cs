@@ -1,0 +1,1 @@
+public enum FitOptions { Width, Height }

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace WelnoVan {
+	public class PauseController : MonoBehaviour {
+
+		public void ActivatePauseProtocol() {
+			GameManager.paused = true;
+		}
+	}
+}
