@@ -130,4 +130,23 @@ public class RunTests
 		string[] texts = { "Life", "Nacho", "NachoPause", "HudTotalNacho", "SignBest" };
 		Assert.Equal(new[] { "2", "4", "4", "7", "42" }, texts.Select(name => Play.Get<TextMesh>(name).text));
 	}
+
+	[Fact]
+	public void HeroBlinksThenShowsAndDropsOneShotSounds()
+	{
+		GameScene scene = new GameScene();
+		Play.Frames(1);
+		SpriteAnimator animator = (SpriteAnimator)scene.hero.GetComponent(typeof(SpriteAnimator));
+		animator.StartCoroutine(animator.blink(1));
+		Play.Frames(3);
+		Assert.True(GameManager.blinking);
+		Assert.False(animator.isVisible());
+		PlayerBehaviours.createAndPlayAudioSource(new AudioClip { length = 0.5f });
+		Play.Frames(53);
+		Assert.False(GameManager.blinking);
+		Assert.True(animator.isVisible());
+		Assert.Equal(2, scene.hero.GetComponentsInChildren(typeof(AudioSource)).Length);
+		Play.Frames(30);
+		Assert.Single(scene.hero.GetComponentsInChildren(typeof(AudioSource)));
+	}
 }
