@@ -8,7 +8,6 @@ public class GameScene
 
 	public GameScene()
 	{
-		Engine.Reset();
 		GameManager.clearSettings();
 		PahCollision.runnedIntoPah = false;
 		Screen.width = 800;

@@ -7,7 +7,7 @@ public class MenuTests
 	[Fact]
 	public void PauseThenPlayCountsDownOnce()
 	{
-		new GameScene();
+		Play.Scene();
 		Play.Frames(1);
 		updateGameManager button = Play.Get<updateGameManager>("PauseButton");
 		button.pause();

@@ -5,6 +5,12 @@ using UnityEngine;
 
 public static class Play
 {
+	public static GameScene Scene()
+	{
+		Engine.Reset();
+		return new GameScene();
+	}
+
 	public static void Frames(int count, float deltaTime = 0.02f)
 	{
 		for (int i = 0; i < count; i++) Engine.Frame(deltaTime);

@@ -7,7 +7,7 @@ public class RunTests
 	[Fact]
 	public void PlatformLeavingTheTriggerMakesTheNextOne()
 	{
-		new GameScene();
+		Play.Scene();
 		Play.Frames(1);
 		Assert.Same(GameObject.Find("p0"), PlatformCreator.lastPlatform);
 		while (PlatformCreator.lastPlatform.name == "p0") Play.Frames(1);
@@ -26,7 +26,7 @@ public class RunTests
 	[Fact]
 	public void RightHandJumpsOnceOnTheRightAndRollsOnTheLeft()
 	{
-		GameScene scene = new GameScene();
+		GameScene scene = Play.Scene();
 		CharacterController controller = (CharacterController)scene.hero.GetComponent(typeof(CharacterController));
 		Play.Frames(2);
 		int takeOffs = 0, landings = 0;
@@ -56,7 +56,7 @@ public class RunTests
 	[Fact]
 	public void LeftHandJumpsOnTheLeftAndRollsOnTheRight()
 	{
-		GameScene scene = new GameScene();
+		GameScene scene = Play.Scene();
 		GameManager.hand = "Left";
 		CharacterController controller = (CharacterController)scene.hero.GetComponent(typeof(CharacterController));
 		Play.Frames(2);
@@ -72,7 +72,7 @@ public class RunTests
 	[InlineData(100000)]
 	public void FallingKillsOnceThenScoresAreSaved(int bestBefore)
 	{
-		GameScene scene = new GameScene();
+		GameScene scene = Play.Scene();
 		PlayerPrefs.SetInt("BestScore", bestBefore);
 		Play.Frames(5);
 		scene.hero.transform.position = new Vector3(-30, -101, 0);
@@ -98,7 +98,7 @@ public class RunTests
 	[Fact]
 	public void RunningIntoPahKillsFastWhereHeStands()
 	{
-		GameScene scene = new GameScene();
+		GameScene scene = Play.Scene();
 		GameObject pah = new GameObject("Pah");
 		pah.transform.position = new Vector3(-28, -10, 0);
 		pah.AddComponent<Collider>().isTrigger = true;
@@ -117,7 +117,7 @@ public class RunTests
 	[Fact]
 	public void HudFollowsTheGameManager()
 	{
-		new GameScene();
+		Play.Scene();
 		PlayerPrefs.SetInt("BestScore", 42);
 		Play.Frames(10);
 		Assert.Equal("masc3", Play.Get<tk2dSprite>("LifeMask").spriteName);
@@ -134,7 +134,7 @@ public class RunTests
 	[Fact]
 	public void HeroBlinksThenShowsAndDropsOneShotSounds()
 	{
-		GameScene scene = new GameScene();
+		GameScene scene = Play.Scene();
 		Play.Frames(1);
 		SpriteAnimator animator = (SpriteAnimator)scene.hero.GetComponent(typeof(SpriteAnimator));
 		animator.StartCoroutine(animator.blink(1));

@@ -6,7 +6,7 @@ public class SceneryTests
 	[Fact]
 	public void CameraKeepsItsOffsetAndZoomsWithTheJump()
 	{
-		GameScene scene = new GameScene();
+		GameScene scene = Play.Scene();
 		cameraTargeting targeting = Camera.main.gameObject.AddComponent<cameraTargeting>();
 		targeting.target = scene.hero.transform;
 		Camera.main.transform.position = new Vector3(0, 0, -100);
