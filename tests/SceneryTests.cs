@@ -49,6 +49,11 @@ public class SceneryTests
 		Assert.False(light.active);
 		Assert.Equal(1, sprite.color.a);
 		Assert.Equal(new Vector3(1, 1, 1), sprite.scale);
+
+		// At 100 fps the fade still takes about a second.
+		light.SetActive(true);
+		Play.Frames(120, 0.01f);
+		Assert.False(light.active);
 	}
 
 	[Fact]

@@ -13,11 +13,11 @@ public class ScatterLight : MonoBehaviour {
 	public void Scatter(){
 
 		Color color = sprite.color;
-		color.a -= Time.deltaTime;
+		color.a -= 0.05F;
 		sprite.color = color;
 
 		// The light grows nine units of scale for every unit of alpha it loses.
-		float scale = Time.deltaTime*9;
+		float scale = 0.05F*9;
 		sprite.scale += new Vector3(scale, scale, scale);
 
 		if(sprite.color.a < 0){
