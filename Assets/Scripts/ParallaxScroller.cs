@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class ParallaxScroller : MonoBehaviour
@@ -26,6 +25,4 @@ public class ParallaxScroller : MonoBehaviour
     {
         return -(speed * GameManager.speed) * Time.deltaTime;
     }
-
-    public ParallaxScroller() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class gameOverListener : MonoBehaviour
@@ -59,7 +58,6 @@ public class gameOverListener : MonoBehaviour
         if (GameManager.playerLife < 1) paquitoDeath();
     }
 
-    public gameOverListener() { }
     /// <summary>
     /// Runs at start, so spriteAnim is set before paquitoDeath needs it.
     /// </summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class gameOverTextUpdate : MonoBehaviour
@@ -29,6 +28,4 @@ public class gameOverTextUpdate : MonoBehaviour
         textLastNacho.text = GameManager.currentGameNachos.ToString();
         textTotalNacho.text = GameManager.totalNachos.ToString();
     }
-
-    public gameOverTextUpdate() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class loadingScene : MonoBehaviour
@@ -13,6 +12,4 @@ public class loadingScene : MonoBehaviour
         // Loads only once the level's stream progress reaches 1, checked every frame.
         if (Application.GetStreamProgressForLevel(scene) == 1) Application.LoadLevel(scene);
     }
-
-    public loadingScene() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class randomTexture : MonoBehaviour
@@ -14,6 +13,4 @@ public class randomTexture : MonoBehaviour
         // An empty array makes this index throw.
         texture.texture = textures[UnityEngine.Random.Range(0, textures.Length)];
     }
-
-    public randomTexture() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class savePlayerPrefs : MonoBehaviour
@@ -12,6 +11,4 @@ public class savePlayerPrefs : MonoBehaviour
         GameManager.persistConfig();
         PlayerPrefs.Save();
     }
-
-    public savePlayerPrefs() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class scaleTexture : MonoBehaviour
@@ -19,6 +18,4 @@ public class scaleTexture : MonoBehaviour
         inset.y = 0;
         texture.pixelInset = inset;
     }
-
-    public scaleTexture() { }
 }

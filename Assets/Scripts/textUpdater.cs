@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class textUpdater : MonoBehaviour
@@ -22,6 +21,4 @@ public class textUpdater : MonoBehaviour
         textNachoPause.text = textNacho.text;
         textTotalNacho.text = GameManager.totalNachos.ToString();
     }
-
-    public textUpdater() { }
 }

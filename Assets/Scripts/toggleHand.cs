@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class toggleHand : MonoBehaviour
@@ -28,6 +27,4 @@ public class toggleHand : MonoBehaviour
     {
         GameManager.hand = "Right";
     }
-
-    public toggleHand() { }
 }

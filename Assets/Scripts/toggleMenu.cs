@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class toggleMenu : MonoBehaviour
@@ -45,6 +44,4 @@ public class toggleMenu : MonoBehaviour
         arrowUp.active = !arrowUp.active;
         arrowDown.active = !arrowDown.active;
     }
-
-    public toggleMenu() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class toggleSound : MonoBehaviour
@@ -29,6 +28,4 @@ public class toggleSound : MonoBehaviour
         AudioListener.pause = false;
         AudioListener.volume = 1;
     }
-
-    public toggleSound() { }
 }

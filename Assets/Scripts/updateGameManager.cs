@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class updateGameManager : MonoBehaviour
@@ -21,7 +20,7 @@ public class updateGameManager : MonoBehaviour
     /// </summary>
     public virtual void pause()
     {
-        ((tk2dBaseSprite)sprite).SetSprite("play");
+        sprite.SetSprite("play");
         GameManager.paused = true;
     }
 
@@ -29,11 +28,9 @@ public class updateGameManager : MonoBehaviour
     {
         // Ignored unless paused, so repeated calls start only one countdown.
         if (!GameManager.paused) return;
-        ((tk2dBaseSprite)sprite).SetSprite("pause");
+        sprite.SetSprite("pause");
         GameManager.paused = false;
         // Skipped if countDownText has no CountDown component.
         if (countdown) StartCoroutine(countdown.StartCountDown());
     }
-
-    public updateGameManager() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class updateLifeMask : MonoBehaviour
@@ -32,8 +31,6 @@ public class updateLifeMask : MonoBehaviour
     /// </summary>
     public virtual void setLifeMask()
     {
-        ((tk2dBaseSprite)sprite).SetSprite(Boo.Lang.Runtime.RuntimeServices.op_Addition("masc", GameManager.playerLife));
+        sprite.SetSprite(Boo.Lang.Runtime.RuntimeServices.op_Addition("masc", GameManager.playerLife));
     }
-
-    public updateLifeMask() { }
 }

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class updateTextScale : MonoBehaviour
@@ -29,6 +28,4 @@ public class updateTextScale : MonoBehaviour
         localScale.y = _scale;
         transform.localScale = localScale;
     }
-
-    public updateTextScale() { }
 }
