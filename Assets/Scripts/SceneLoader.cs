@@ -37,7 +37,7 @@ public class SceneLoader : MonoBehaviour
         // Searches from the end, so a duplicate returns its last position. Returns -1 if there is
         // no match.
         int i = array.length - 1;
-        for (; i >= 0; --i) if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(array[i], find)) return i;
+        for (; i >= 0; --i) if (Equals(array[i], find)) return i;
         return -1;
     }
 

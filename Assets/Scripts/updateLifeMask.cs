@@ -31,6 +31,6 @@ public class updateLifeMask : MonoBehaviour
     /// </summary>
     public virtual void setLifeMask()
     {
-        sprite.SetSprite(Boo.Lang.Runtime.RuntimeServices.op_Addition("masc", GameManager.playerLife));
+        sprite.SetSprite("masc" + GameManager.playerLife);
     }
 }
